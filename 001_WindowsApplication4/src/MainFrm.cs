@@ -14,6 +14,7 @@ namespace WindowsApplication4
     public class MainFrm : Form
     {
         private enum FadeOutAction {Next, Stop};
+        private enum Mode {Vorbereitung, Auftritt};
 
         const int SPI_SETSCREENSAVEACTIVE = 17;
         const int SPI_GETSCREENSAVEACTIVE = 16;
@@ -659,7 +660,7 @@ namespace WindowsApplication4
 
         private void TrkBarVolume_ValueChanged(object sender, EventArgs e)
         {
-            WindowsMediaPlayer.settings.volume = ((TrackBar)sender).Value;
+            WindowsMediaPlayer.settings.volume = (int)((NumericUpDown)sender).Value;
         }
 
         private void BTNExplorer_Click(object sender, EventArgs e)
@@ -1045,6 +1046,7 @@ namespace WindowsApplication4
             this.UpDwnMusicVolume.Name = "UpDwnMusicVolume";
             this.UpDwnMusicVolume.Size = new System.Drawing.Size(59, 20);
             this.UpDwnMusicVolume.TabIndex = 11;
+            this.UpDwnMusicVolume.ValueChanged += new System.EventHandler(this.TrkBarVolume_ValueChanged);
             // 
             // MainFrm
             // 

@@ -142,7 +142,7 @@ namespace WindowsApplication4
 			        WindowsMediaPlayer.currentPlaylist.appendItem(WindowsMediaPlayer.newMedia(((List<PlayListEntry>)playLists[this.currentListKey])[n].fullPath));
 			    }
 				
-				if (WindowsMediaPlayer.currentPlaylist.count > 1)
+				if (WindowsMediaPlayer.currentPlaylist.count >= 1)
 			    {WindowsMediaPlayer.Ctlcontrols.play();
 								}
 
