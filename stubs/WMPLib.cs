@@ -80,9 +80,9 @@ namespace WMPLib
 	public class WindowsMediaPlayer
 	{
 		public IWMPSettings settings = new IWMPSettings();
-		public IWMPPlaylist currentPlaylist = new IWMPPlaylist();
-		public IWMPControls Ctlcontrols = new IWMPControls();
-		public WMPPlayState playState = WMPPlayState.wmppsStopped;
+		internal IWMPPlaylist currentPlaylist = new IWMPPlaylist();
+		internal IWMPControls Ctlcontrols = new IWMPControls();
+		internal WMPPlayState playState = WMPPlayState.wmppsStopped;
 		internal Stopwatch clock = new Stopwatch();
 		private int current = -1;
 
@@ -92,12 +92,12 @@ namespace WMPLib
 			Ctlcontrols.owner = this;
 		}
 
-		public IWMPMedia currentMedia
+		internal IWMPMedia currentMedia
 		{
 			get { return current < 0 ? null : currentPlaylist.items[current]; }
 		}
 
-		public IWMPMedia newMedia(string path)
+		internal IWMPMedia newMedia(string path)
 		{
 			IWMPMedia media = new IWMPMedia();
 			media.path = path;
@@ -125,7 +125,7 @@ namespace WMPLib
 			Console.Error.WriteLine("media player: play " + currentMedia.path + " at volume " + settings.volume);
 		}
 
-		public void pause()
+		internal void pause()
 		{
 			if (playState != WMPPlayState.wmppsPlaying)
 				return;
@@ -134,7 +134,7 @@ namespace WMPLib
 			Console.Error.WriteLine("media player: pause " + currentMedia.path);
 		}
 
-		public void stop()
+		internal void stop()
 		{
 			if (playState != WMPPlayState.wmppsStopped)
 				Console.Error.WriteLine("media player: stop");
@@ -142,7 +142,7 @@ namespace WMPLib
 			clock.Reset();
 		}
 
-		public void next()
+		internal void next()
 		{
 			if (currentPlaylist.count == 0)
 				return;
