@@ -28,7 +28,8 @@ namespace WindowsApplication4.Tests
 			Call(form, "MainFrm_KeyDown", form, new KeyEventArgs(keys));
 		}
 
-		/// <summary>Drops the files on the file list: DragEnter, then DragDrop if it was accepted.</summary>
+		/// <summary>Drops the files on the file list: DragEnter, then DragDrop, whose own check
+		/// refuses the files outside the edit mode; returns the effect DragEnter chose.</summary>
 		public static DragDropEffects Drop(Form form, params string[] files)
 		{
 			ListView view = Get<ListView>(form, "FileListView");
