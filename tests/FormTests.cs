@@ -121,14 +121,28 @@ namespace WindowsApplication4.Tests
 			Assert.Equal(NewTitle, form.Text);
 		}
 
+		[Fact]
+		public void SaveToAFolderThatIsGoneWarns()
+		{
+			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), "set");
+			bool saved = true;
+			Assert.Equal("Speichern", CloseDialogs(() => saved = (bool)Call(form, "saveFile", file)));
+			Assert.False(saved);
+		}
+
+		/// <summary>null: the file is gone before it is read.</summary>
 		[Theory]
 		[InlineData("[3]Taverne\n[1")]
 		[InlineData("C:\\sfx\\door.wav\n[0]Intro")]
-		public void MalformedFileWarnsAndGivesANewEmptySet(string content)
+		[InlineData(null)]
+		public void MalformedOrUnreadableFileWarnsAndGivesANewEmptySet(string content)
 		{
 			Drop(form, Wav("door.wav"));
 			string file = Path.GetTempFileName();
-			File.WriteAllText(file, content);
+			if (content == null)
+				File.Delete(file);
+			else
+				File.WriteAllText(file, content);
 			bool loaded = true;
 
 			Assert.Equal("Öffnen", CloseDialogs(() => loaded = (bool)Call(form, "loadFile", file)));

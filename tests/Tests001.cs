@@ -66,7 +66,7 @@ namespace WindowsApplication4.Tests
 		}
 
 		[Fact]
-		public void OpenRestoresListsLowercasedWithEffectFlagsAndMarksMissingFiles()
+		public void OpenRestoresListsWithLowercasedPathsAndEffectFlagsAndMarksMissingFiles()
 		{
 			string door = Wav("door.wav");
 			string file = Path.GetTempFileName();
@@ -74,13 +74,13 @@ namespace WindowsApplication4.Tests
 			Assert.True((bool)Call(form, "loadFile", file));
 
 			Click(form, "3");
-			Assert.Equal("taverne", Description);
+			Assert.Equal("Taverne", Description);
 			Assert.True(EffectBox.Checked);
 			Assert.Equal(new[] { "/nowhere/gone.wav", door }, Column(form, 0));
 			Assert.Equal(new[] { "Datei nicht gefunden", "door.wav" }, Column(form, 1));
 			Click(form, "0");
-			Assert.Equal("intro", Description);
-			Assert.Equal("ende", Get<ToolStrip>(form, "PlayListToolBar").Items["listBtnz"].ToolTipText);
+			Assert.Equal("Intro", Description);
+			Assert.Equal("Ende", Get<ToolStrip>(form, "PlayListToolBar").Items["listBtnz"].ToolTipText);
 		}
 
 		[Fact]

@@ -30,15 +30,15 @@ namespace WindowsApplication4.Tests
 		}
 
 		[Fact]
-		public void OpenReadsDescriptionsAndOnlyPathLinesWithADriveLetter()
+		public void OpenReadsDescriptionsAndOnlyFullPathLines()
 		{
 			string file = Path.GetTempFileName();
-			File.WriteAllLines(file, new[] { "[0]Intro", "[3]Taverne", @"C:\sfx\door.wav", "/sfx/wind.wav", "[z]" });
+			File.WriteAllLines(file, new[] { "[0]Intro", "[3]Taverne", @"C:\sfx\door.wav", "/sfx/wind.wav", "sfx/rain.wav", "[z]" });
 			Assert.True((bool)Call(form, "loadFile", file));
 
 			Click(form, "3");
 			Assert.Equal("Taverne", Description);
-			Assert.Equal(new[] { @"C:\sfx\door.wav" }, Column(form, 0));
+			Assert.Equal(new[] { "/sfx/wind.wav", @"C:\sfx\door.wav" }, Column(form, 0));
 			Click(form, "0");
 			Assert.Equal("Intro", Description);
 		}

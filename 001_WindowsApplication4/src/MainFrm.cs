@@ -452,9 +452,10 @@ namespace WindowsApplication4
         private bool saveFile(string fileName)
         {
             bool retValue = false;
-            StreamWriter sw = new StreamWriter(fileName);
+            StreamWriter sw = null;
             try
             {
+                sw = new StreamWriter(fileName);
                 string output;
                 int i, j;
                 // File format: a line "[key]" or "[key-effect]" followed by the description, then
@@ -519,11 +520,13 @@ namespace WindowsApplication4
         private bool loadFile(string fileName)
         {
             
-            StreamReader sr = new StreamReader(fileName, System.Text.Encoding.UTF8);
+            StreamReader sr = null;
             string tmpKey="";
             bool retValue = false;
             try
             {
+                sr = new StreamReader(fileName, System.Text.Encoding.UTF8);
+                string line;
                 string fileContent;
                 string tmpString;
                 FileInfo fi;
@@ -532,9 +535,10 @@ namespace WindowsApplication4
 
                 while (!sr.EndOfStream)
                 {
-                    // The whole line is lowercased, so descriptions and paths come back in
-                    // lowercase.
-                    fileContent = sr.ReadLine().ToLower();
+                    // The whole line is lowercased for the key, the effect marker and the paths;
+                    // the description is taken from the line as read.
+                    line = sr.ReadLine();
+                    fileContent = line.ToLower();
                     if (fileContent.StartsWith("["))
                     {
                         // The key is the single character after "[", and the description starts at
@@ -542,7 +546,7 @@ namespace WindowsApplication4
                         tmpKey =  fileContent.Substring(1, 1);
                         effectList[tmpKey] = fileContent.Contains(effectIdentifier + "]");
                         fileContent = fileContent.Replace(effectIdentifier + "]", "]");
-                        descriptionList[tmpKey] = fileContent.Substring(3, fileContent.Length - 3);
+                        descriptionList[tmpKey] = line.Substring(line.Length - fileContent.Length + 3);
                     }
                     else
                     {

@@ -372,13 +372,14 @@ namespace WindowsApplication4
 		/// <returns>Returns true if the file was successfully saved, false otherwise.</returns>
 		private bool saveFile(string fileName)
 		{
-			StreamWriter stream = new StreamWriter(fileName);
+			StreamWriter stream = null;
 			int n, pos;
 			string description;
 			bool retValue = false;
 
 			try
 			{
+				stream = new StreamWriter(fileName);
 				// The format is a header "[k]description" followed by one full path per line, for
 				// keys 0-9 and then a-z. Example: "[3]Tavern" followed by "C:\sfx\door.wav".
 				for (n = 0; n <= 9; n++)
@@ -423,12 +424,13 @@ namespace WindowsApplication4
 		/// <returns>Returns true if the file was successfully opened, false otherwise.</returns>
 		private bool loadFile(string fileName)
 		{
-			StreamReader stream = new StreamReader(fileName, Encoding.UTF8);
+			StreamReader stream = null;
 			string currentKey = "";
 			bool retValue = false;
 
 			try
 			{
+			stream = new StreamReader(fileName, Encoding.UTF8);
 			// The lists are replaced before reading, so on failure the catch resets to a blank
 			// file instead of keeping partial data.
 			clearPlayLists();
@@ -444,13 +446,13 @@ namespace WindowsApplication4
 					currentKey = line.Substring(1,1);
 					descriptionList[currentKey] = line.Substring(3 ,(line.Length - 3));
 				}
-				else  if ((line.Length > 1) && ( line.Substring(1,1) == ":"))
+				else  if ((line.Length > 1) && ( line.Substring(1,1) == ":" || Path.IsPathRooted(line)))
 				{
 					PlayListEntry entry = new PlayListEntry();
 					
 					entry.fullPath= line;
 					System.IO.FileInfo file = new System.IO.FileInfo(line);
-					if (file != null)
+					if (file != null && file.Exists)
 					{
 						entry.baseName = file.Name;
 					}
