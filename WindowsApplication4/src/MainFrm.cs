@@ -330,10 +330,10 @@ namespace WindowsApplication4
             if (ProgramMode.SelectedIndex == 1)
             {
                 NumericUpDown upDwn;
-                int x = 1;
+                int stepDivisor = 1;
                 
                 if (e.Shift)
-                    x = 10;
+                    stepDivisor = 10;
                  
                 if (!e.Alt)
                 {
@@ -344,20 +344,21 @@ namespace WindowsApplication4
 
                 if (e.KeyCode == Keys.Next)
                 {
-                    // 10 / x is integer division: 10 steps without Shift, 1 with Shift. The value
-                    // is clamped to the control's minimum or maximum instead of overflowing.
-                    if (upDwn.Value < upDwn.Minimum + (decimal)(10 / x))
+                    // 10 / stepDivisor is integer division: 10 steps without Shift, 1 with Shift.
+                    // The value is clamped to the control's minimum or maximum instead of
+                    // overflowing.
+                    if (upDwn.Value < upDwn.Minimum + (decimal)(10 / stepDivisor))
                         upDwn.Value = upDwn.Minimum;
                     else
-                        upDwn.Value -= (decimal)(10 / x);
+                        upDwn.Value -= (decimal)(10 / stepDivisor);
                 }
                 else
                     if (e.KeyCode == Keys.Prior)
                     {
-                        if (upDwn.Value > upDwn.Maximum - (decimal)(10 / x))
+                        if (upDwn.Value > upDwn.Maximum - (decimal)(10 / stepDivisor))
                             upDwn.Value = upDwn.Maximum;
                         else
-                            upDwn.Value += (decimal)(10 / x); ;
+                            upDwn.Value += (decimal)(10 / stepDivisor); ;
                     }
 
                 if (e.KeyCode == Keys.Space)
@@ -394,12 +395,12 @@ namespace WindowsApplication4
                             {
                                 // A copy is passed because playEffectOverlay shuffles and thereby
                                 // empties its argument; the stored list stays intact.
-                                List<PlayListEntry> effectList = new List<PlayListEntry>();
+                                List<PlayListEntry> effectEntries = new List<PlayListEntry>();
                                 for (int i = 0; i < ((List<PlayListEntry>)playLists[((ToolStripButton)tsItem).Text]).Count; i++)
                                 {
-                                    effectList.Add(((List<PlayListEntry>)playLists[((ToolStripButton)tsItem).Text])[i]);
+                                    effectEntries.Add(((List<PlayListEntry>)playLists[((ToolStripButton)tsItem).Text])[i]);
                                 }
-                                playEffectOverlay(effectList);
+                                playEffectOverlay(effectEntries);
                             }
                             else
                                 songListClicked(tsItem, null);
@@ -527,8 +528,7 @@ namespace WindowsApplication4
             {
                 sr = new StreamReader(fileName, System.Text.Encoding.UTF8);
                 string line;
-                string fileContent;
-                string tmpString;
+                string lowerLine;
                 FileInfo fi;
 
                 clearPlayLists();
@@ -538,29 +538,28 @@ namespace WindowsApplication4
                     // The whole line is lowercased for the key, the effect marker and the paths;
                     // the description is taken from the line as read.
                     line = sr.ReadLine();
-                    fileContent = line.ToLower();
-                    if (fileContent.StartsWith("["))
+                    lowerLine = line.ToLower();
+                    if (lowerLine.StartsWith("["))
                     {
                         // The key is the single character after "[", and the description starts at
                         // index 3, after "]" once "-effect" is removed.
-                        tmpKey =  fileContent.Substring(1, 1);
-                        effectList[tmpKey] = fileContent.Contains(effectIdentifier + "]");
-                        fileContent = fileContent.Replace(effectIdentifier + "]", "]");
-                        descriptionList[tmpKey] = line.Substring(line.Length - fileContent.Length + 3);
+                        tmpKey =  lowerLine.Substring(1, 1);
+                        effectList[tmpKey] = lowerLine.Contains(effectIdentifier + "]");
+                        lowerLine = lowerLine.Replace(effectIdentifier + "]", "]");
+                        descriptionList[tmpKey] = line.Substring(line.Length - lowerLine.Length + 3);
                     }
                     else
                     {
                         // Path lines before the first bracket line use an empty key, which has no
                         // list.
-                        if (fileContent != "")
+                        if (lowerLine != "")
                         {
                             PlayListEntry ple;
-                            tmpString = fileContent;
-                            fi = new FileInfo(tmpString);
-                            ple.fullPath = tmpString;
+                            fi = new FileInfo(lowerLine);
+                            ple.fullPath = lowerLine;
                             // Missing files are kept with a placeholder name, so saving again
                             // keeps their paths.
-                            if (fi != null && File.Exists(tmpString))
+                            if (fi != null && File.Exists(lowerLine))
                                 ple.baseName = fi.Name;
                             else
                                 ple.baseName = "Datei nicht gefunden";
@@ -662,7 +661,7 @@ namespace WindowsApplication4
             checkEnableScreenSaver();
         }
 
-        private void TrkBarVolume_ValueChanged(object sender, EventArgs e)
+        private void UpDwnMusicVolume_ValueChanged(object sender, EventArgs e)
         {
             WindowsMediaPlayer.settings.volume = (int)((NumericUpDown)sender).Value;
         }
@@ -1050,7 +1049,7 @@ namespace WindowsApplication4
             this.UpDwnMusicVolume.Name = "UpDwnMusicVolume";
             this.UpDwnMusicVolume.Size = new System.Drawing.Size(59, 20);
             this.UpDwnMusicVolume.TabIndex = 11;
-            this.UpDwnMusicVolume.ValueChanged += new System.EventHandler(this.TrkBarVolume_ValueChanged);
+            this.UpDwnMusicVolume.ValueChanged += new System.EventHandler(this.UpDwnMusicVolume_ValueChanged);
             // 
             // MainFrm
             // 
