@@ -88,7 +88,7 @@ namespace WindowsApplication4
                 effectPlayer.settings.volume = (int)UpDwnEffectVolume.Value;
                 // Only the first entry of the shuffled list is played, which picks one effect at
                 // random per key press.
-                effectPlayer.URL = (String)list[0].fullPath;
+                effectPlayer.URL = list[0].fullPath;
                 effectPlayer.play();
             }
         }
@@ -240,7 +240,7 @@ namespace WindowsApplication4
             LblVersion.Text = "V. " + Application.ProductVersion;
 
             // Lautstärken initialisieren
-            UpDwnMusicVolume.Value = (decimal)WindowsMediaPlayer.settings.volume;
+            UpDwnMusicVolume.Value = WindowsMediaPlayer.settings.volume;
             // The effect volume starts halfway between the music volume and the maximum. Example:
             // music 50, maximum 100 gives 50 + 25 = 75.
             UpDwnEffectVolume.Value = UpDwnMusicVolume.Value + (UpDwnEffectVolume.Maximum - UpDwnMusicVolume.Value) / 2;
@@ -268,7 +268,7 @@ namespace WindowsApplication4
             ProgramMode.SelectedIndex = (int)Mode.Vorbereitung;
             // Selecting list "0" also fills the view and sets currentListKey, which the drop,
             // delete and description handlers depend on.
-            ToolStripButton tsButton = (ToolStripButton)PlayListToolBar.Items.Find(buttonNamePrefix + (0).ToString(), false)[0];
+            ToolStripButton tsButton = (ToolStripButton)PlayListToolBar.Items.Find(buttonNamePrefix + "0", false)[0];
             songListClicked(tsButton, null);
             tsButton.CheckState = CheckState.Checked;
             this.Text = Application.ProductName + " - " +  newFileDescription;
@@ -326,8 +326,8 @@ namespace WindowsApplication4
 
         private void MainFrm_KeyDown(object sender, KeyEventArgs e)
         {
-            // Index 1 is the performance mode; hotkeys are ignored while preparing.
-            if (ProgramMode.SelectedIndex == 1)
+            // Hotkeys are ignored while preparing.
+            if (ProgramMode.SelectedIndex == (int)Mode.Auftritt)
             {
                 NumericUpDown upDwn;
                 int stepDivisor = 1;
@@ -347,18 +347,18 @@ namespace WindowsApplication4
                     // 10 / stepDivisor is integer division: 10 steps without Shift, 1 with Shift.
                     // The value is clamped to the control's minimum or maximum instead of
                     // overflowing.
-                    if (upDwn.Value < upDwn.Minimum + (decimal)(10 / stepDivisor))
+                    if (upDwn.Value < upDwn.Minimum + 10 / stepDivisor)
                         upDwn.Value = upDwn.Minimum;
                     else
-                        upDwn.Value -= (decimal)(10 / stepDivisor);
+                        upDwn.Value -= 10 / stepDivisor;
                 }
                 else
                     if (e.KeyCode == Keys.Prior)
                     {
-                        if (upDwn.Value > upDwn.Maximum - (decimal)(10 / stepDivisor))
+                        if (upDwn.Value > upDwn.Maximum - 10 / stepDivisor)
                             upDwn.Value = upDwn.Maximum;
                         else
-                            upDwn.Value += (decimal)(10 / stepDivisor); ;
+                            upDwn.Value += 10 / stepDivisor;
                     }
 
                 if (e.KeyCode == Keys.Space)
@@ -387,18 +387,18 @@ namespace WindowsApplication4
                     foreach (ToolStripItem tsItem in PlayListToolBar.Items)
                     {
                         if (tsItem.GetType() == typeof(ToolStripButton)
-                            && ((ToolStripButton)tsItem).Text == k)
+                            && tsItem.Text == k)
                         {
                             // Alt, or a list marked as effect, plays one sound over the music
                             // instead of switching the music list.
-                            if (e.Alt || (bool)effectList[((ToolStripButton)tsItem).Text])
+                            if (e.Alt || (bool)effectList[tsItem.Text])
                             {
                                 // A copy is passed because playEffectOverlay shuffles and thereby
                                 // empties its argument; the stored list stays intact.
                                 List<PlayListEntry> effectEntries = new List<PlayListEntry>();
-                                for (int i = 0; i < ((List<PlayListEntry>)playLists[((ToolStripButton)tsItem).Text]).Count; i++)
+                                for (int i = 0; i < ((List<PlayListEntry>)playLists[tsItem.Text]).Count; i++)
                                 {
-                                    effectEntries.Add(((List<PlayListEntry>)playLists[((ToolStripButton)tsItem).Text])[i]);
+                                    effectEntries.Add(((List<PlayListEntry>)playLists[tsItem.Text])[i]);
                                 }
                                 playEffectOverlay(effectEntries);
                             }
@@ -598,8 +598,8 @@ namespace WindowsApplication4
             clearPlayLists();
             // The key is set to "1" so that the following click on "0" counts as a change and
             // rebuilds the view.
-            currentListKey = 1.ToString();
-            ToolStripButton tsButton = (ToolStripButton)PlayListToolBar.Items.Find(buttonNamePrefix + (0).ToString(), false)[0];
+            currentListKey = "1";
+            ToolStripButton tsButton = (ToolStripButton)PlayListToolBar.Items.Find(buttonNamePrefix + "0", false)[0];
             songListClicked(tsButton, null);
             this.Text = Application.ProductName + " - " + newFileDescription;
         }
@@ -625,8 +625,8 @@ namespace WindowsApplication4
                 {
                     
                     FileInfo fi = new FileInfo(OpenFileDialog.FileName);
-                    currentListKey = 1.ToString();
-                    ToolStripButton tsButton = (ToolStripButton)PlayListToolBar.Items.Find(buttonNamePrefix + (0).ToString(), false)[0];
+                    currentListKey = "1";
+                    ToolStripButton tsButton = (ToolStripButton)PlayListToolBar.Items.Find(buttonNamePrefix + "0", false)[0];
                     songListClicked(tsButton, null);
                     this.Text = Application.ProductName + " - " + fi.Name;
                     currentFile = fi.FullName;
@@ -650,7 +650,7 @@ namespace WindowsApplication4
             if (currentListKey != null)
             {
                 descriptionList[currentListKey] = ((TextBox)sender).Text;
-                ((ToolStripButton)PlayListToolBar.Items.Find(buttonNamePrefix + currentListKey, false)[0]).ToolTipText = ((TextBox)sender).Text;
+                PlayListToolBar.Items.Find(buttonNamePrefix + currentListKey, false)[0].ToolTipText = ((TextBox)sender).Text;
             }
             
         }

@@ -333,9 +333,9 @@ namespace WindowsApplication4
 					foreach (ToolStripItem item in this.PlayListToolBar.Items)
 					{
 				if ((item.GetType() == typeof(ToolStripButton)) &&
-						(((ToolStripButton)item).Text == keyName))
+						(item.Text == keyName))
 					{
-					    songListClicked((ToolStripButton)item, null);
+					    songListClicked(item, null);
 						break;
 							}
 					}
